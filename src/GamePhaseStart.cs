@@ -29,6 +29,7 @@ public class GamePhaseStart
     {
         GunGameLevelMgr.Inst.LoadLevel(GunGameLevelMgr.Inst.currentLevel);
         GunGameInfo.Inst.OnGameSettingInit();
+        GunGameUI.Inst.gamingUI.noBossUI.OnUpdateSlider();
 
 
         // With no ordinary foes left this round, a boss appears instead, and the hero does not

@@ -30,6 +30,7 @@ public class GunMainMenuUI : MonoBehaviour {
         signInUI.logic.PrepareCheckSignIn();
 
         GunAppMoneyMgr.Inst.DoSave();
+        AppSignInMgr.Inst.Save();
     }
     public void HideUI(){
         gameObject.SetActive(false);
