@@ -55,9 +55,23 @@ public static class Aim
     }
 
     /// <summary>
-    /// Runs frames, tapping on target, until done holds or the time runs out.
+    /// True when the hero aims at more than 55 degrees up, over any guard's head.
+    /// </summary>
+    public static bool OverTarget()
+    {
+        ActorGunCtrl gun = GunActorHero.Inst.actorCtrl.actorGunCtrl;
+        return gun.aimLineRender.gameObject.activeInHierarchy && gun.transform.localEulerAngles.z > -35;
+    }
+
+    /// <summary>
+    /// Runs frames, tapping when shot says, until done holds or the time runs out.
     /// </summary>
     public static bool PlayUntil(System.Func<bool> done, float seconds)
+    {
+        return PlayUntil(done, seconds, OnTarget);
+    }
+
+    public static bool PlayUntil(System.Func<bool> done, float seconds, System.Func<bool> shot)
     {
         for (int frame = 0; frame < seconds * 30; frame++)
         {
@@ -65,7 +79,7 @@ public static class Aim
             {
                 return true;
             }
-            if (OnTarget())
+            if (shot())
             {
                 Input.Tap();
             }

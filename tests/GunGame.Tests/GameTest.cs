@@ -23,13 +23,31 @@ public abstract class GameTest : IDisposable
     }
 
     /// <summary>
-    /// Builds the scene, finishes loading and runs a second of frames.
+    /// Builds the scene, finishes loading and runs a second of frames. inspector sets the scene's
+    /// fields after loading and before the first frame, as the inspector would.
     /// </summary>
-    protected void StartGame()
+    protected void StartGame(Action inspector = null)
     {
         game = SceneBuilder.Build();
         EngineLoop.FinishLoading();
+        if (inspector != null)
+        {
+            inspector();
+        }
         Program.Wait(1);
+    }
+
+    /// <summary>
+    /// GunDebugCtrl's inspector fields: the start level and one guard a round.
+    /// </summary>
+    protected static Action Debug(int level, bool onlyOneGuard)
+    {
+        return () =>
+        {
+            GunDebugCtrl.Inst.debugOpen = true;
+            GunDebugCtrl.Inst.DebugLevel = level;
+            GunDebugCtrl.Inst.OnlyOneDogface = onlyOneGuard;
+        };
     }
 
     protected void QuitGame()

@@ -29,9 +29,7 @@ public class RoundTests : GameTest
     /// </summary>
     GunActorDogface StartRound(bool onlyOneGuard = false)
     {
-        StartGame();
-        GunDebugCtrl.Inst.debugOpen = onlyOneGuard;
-        GunDebugCtrl.Inst.OnlyOneDogface = onlyOneGuard;
+        StartGame(Debug(0, onlyOneGuard));
         Click("TapStart");
         Program.Wait(2);
         return GunActorHero.Inst.focusEmemy;
