@@ -41,7 +41,7 @@ public static class Program
         get { return 1f / Application.targetFrameRate; }
     }
 
-    static void Run(string command, string arg)
+    public static void Run(string command, string arg)
     {
         switch (command)
         {

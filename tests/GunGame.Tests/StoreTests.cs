@@ -1,0 +1,185 @@
+using System.Linq;
+using Xunit;
+
+public class StoreTests : GameTest
+{
+    static int[] OwnedGuns()
+    {
+        return SceneBuilder.zoneGunIds.SelectMany(ids => ids).Where(Data.HasGunId).ToArray();
+    }
+
+    static int[] OwnedOutfits()
+    {
+        return Enumerable.Range(0, SceneBuilder.cOutfitCount).Where(Data.HasSkinId).ToArray();
+    }
+
+    UnityEngine.AudioClip LastSound
+    {
+        get { return game.audioUI.effectSource.lastOneShot; }
+    }
+
+    [Fact]
+    public void AGunUnlockTakes300CoinsAndGivesTheHeroANewGun()
+    {
+        StartGame();
+        Program.Run("key", "A");
+        Assert.True(game.gunGameUI.mainMenu.btnGunShopUI.tweenScale.enabled);
+        Click("GunShop");
+        Assert.False(game.gunGameUI.mainMenu.btnTapStart.activeInHierarchy);
+        Click("GunStoreUnlock");
+        Assert.Equal(2700u, Data.money);
+        Program.Wait(5);
+
+        int gun = OwnedGuns().Single(id => id != 1);
+        Assert.Equal((uint)gun, Data.currGun);
+        Assert.Equal((uint)gun, Saved(12));
+        Assert.Equal(1, SavedByte(28 + gun));
+        Assert.Equal(2700u, Saved(0));
+        Assert.Equal(gun, GunActorHero.Inst.actorGunId);
+        Assert.Equal("gun_" + gun, GunActorHero.Inst.actorCtrl.gunRender.sprite.name);
+        Assert.Equal(GunDataMgr.Inst.gunDamageMgr.GetGunBulletCount(gun), GunActorHero.Inst.gunBulletCount);
+
+        Click("Gun1");
+        Assert.Equal(1u, Saved(12));
+        Assert.Equal(3, GunActorHero.Inst.gunBulletDamage);
+        Click("GunInfo1");
+        string info = Program.Show();
+        Assert.Contains("label GunInfoName: .357 MAGNUM", info);
+        Assert.Contains("label GunInfoDamage: 3", info);
+        Assert.Contains("label GunInfoBullets: 1", info);
+        Click("GunInfoClose");
+        Click("GunStoreBack");
+        Assert.True(game.gunGameUI.mainMenu.btnTapStart.activeInHierarchy);
+    }
+
+    [Fact]
+    public void GunStoreRefusesTooFewCoinsAndClicksOnUnownedGunsOrDuringTheHighlight()
+    {
+        StartGame();
+        Assert.False(game.gunGameUI.mainMenu.btnGunShopUI.tweenScale.enabled);
+        Click("GunShop");
+        Assert.False(game.gunGameUI.mainMenu.btnGunShopUI.gunStoreUI.btnUnlockUI.tweenScale.enabled);
+        Click("GunStoreUnlock");
+        Assert.Same(game.audioUI.containerUI.error, LastSound);
+        Assert.Equal(285u, Data.money);
+        Assert.Equal(new[] { 1 }, OwnedGuns());
+
+        Click("Gun2");
+        Assert.Equal(1u, Data.currGun);
+
+        Data.SetMoney(300);
+        Click("GunStoreUnlock");
+        Click("Gun1");
+        Assert.DoesNotContain("GunInfo1", Program.Show());
+        Program.Wait(5);
+        Assert.Equal(2, OwnedGuns().Length);
+        Assert.NotEqual(1u, Data.currGun);
+    }
+
+    [Fact]
+    public void TheFirstZonesFirstUnlockWithNoExtraStepsGivesItsFifthGun()
+    {
+        StartGame();
+        int seed = Enumerable.Range(0, 1000).First(s =>
+        {
+            UnityEngine.Random.InitState(s);
+            return UnityEngine.Random.Range(0, 7) == 0;
+        });
+        Data.SetMoney(300);
+        Click("GunShop");
+        UnityEngine.Random.InitState(seed);
+        Click("GunStoreUnlock");
+        Program.Wait(5);
+        Assert.Equal(new[] { 1, 5 }, OwnedGuns());
+        Assert.Equal(5u, Data.currGun);
+    }
+
+    [Fact]
+    public void ZonesOpenInOrderAndTheNewEmptyZoneShowsFirst()
+    {
+        StartGame();
+        Click("GunShop");
+        string screen = Program.Show();
+        Assert.DoesNotContain("ZoneRight", screen);
+        Assert.DoesNotContain("Gun11", screen);
+        Click("GunStoreBack");
+
+        foreach (int id in SceneBuilder.zoneGunIds[0])
+        {
+            Data.AquireGun(id);
+        }
+        Click("GunShop");
+        screen = Program.Show();
+        Assert.Contains("Gun11", screen);
+        Assert.Contains("ZoneLeft", screen);
+        Assert.DoesNotContain("ZoneRight", screen);
+        Click("ZoneLeft");
+        screen = Program.Show();
+        Assert.Contains("Gun1,", screen);
+        Assert.Contains("ZoneRight", screen);
+        Assert.DoesNotContain("ZoneLeft", screen);
+        Click("ZoneRight");
+        Assert.DoesNotContain("Gun40", Program.Show());
+    }
+
+    [Fact]
+    public void TheCoinsVideoInTheStoreAddsFortySaved()
+    {
+        StartGame();
+        Click("GunShop");
+        Click("GunStoreAdsMoney");
+        Assert.Equal(325u, Data.money);
+        Assert.Equal(325u, Saved(0));
+        Assert.Contains("label Acquired: +40", Program.Show());
+    }
+
+    [Fact]
+    public void AnOutfitUnlockTakes200CoinsAndDressesTheHero()
+    {
+        StartGame();
+        Program.Run("key", "A");
+        Click("Outfits");
+        Click("OutfitUnlock");
+        Assert.Equal(2800u, Data.money);
+        Program.Wait(5);
+
+        int skin = OwnedOutfits().Single(id => id != 0);
+        Assert.Equal((uint)skin, Data.currSkin);
+        Assert.Equal((uint)skin, Saved(16));
+        Assert.Equal(2800u, Saved(0));
+        Assert.Equal(GunDataMgr.Inst.outfitData.GetBody(skin), GunActorHero.Inst.actorCtrl.bodyRender.sprite.name);
+
+        Click("Outfit0");
+        Assert.Equal(0u, Saved(16));
+        Assert.Equal("back", GunActorHero.Inst.actorCtrl.bodyRender.sprite.name);
+        Click("OutfitBack");
+        Assert.True(game.gunGameUI.mainMenu.btnTapStart.activeInHierarchy);
+    }
+
+    [Fact]
+    public void OutfitStoreRefusesTooFewCoinsAndIgnoresClicksUntilItHidesUnlock()
+    {
+        StartGame();
+        Data.SetMoney(199);
+        Click("Outfits");
+        Click("OutfitUnlock");
+        Assert.Same(game.audioUI.containerUI.error, LastSound);
+        Assert.Equal(199u, Data.money);
+        Click("Outfit3");
+        Assert.Equal(0u, Data.currSkin);
+
+        Data.SetMoney(200);
+        Click("OutfitUnlock");
+        Click("Outfit0");
+        Program.Wait(5);
+        Assert.NotEqual(0u, Data.currSkin);
+
+        for (int i = 0; i < SceneBuilder.cOutfitCount; i++)
+        {
+            Data.AquireSkin(i);
+        }
+        Click("OutfitClose");
+        Click("Outfits");
+        Assert.DoesNotContain("OutfitUnlock", Program.Show());
+    }
+}
