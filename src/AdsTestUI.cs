@@ -18,13 +18,14 @@ public class AdsTestUI : MonoBehaviour
     // Update is called once per frame
     private void Update()
     {
-        bool nIsReady = false;
+        bool nIsReady = AdsProxy.Inst.IsVideoReady();
         // Redrawn each frame to reflect the latest result.
         resLabel.text = "V: " + nIsReady + " R: " + result;
     }
 
     private void OnClickAds(GameObject obj)
     {
+        AdsProxy.Inst.PlayVideo(OnAfterFunc);
     }
 
     private void OnAfterFunc(int ret)

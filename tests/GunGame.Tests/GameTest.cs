@@ -52,6 +52,7 @@ public abstract class GameTest : IDisposable
 
     protected void QuitGame()
     {
+        Assert.Empty(EngineLoop.Errors);
         EngineLoop.Quit();
         game = null;
     }
