@@ -146,7 +146,8 @@ public static class Program
             }
             foreach (GunActorBase actor in actors.Where(a => a.actorCtrl.gameObject.activeInHierarchy))
             {
-                text.WriteLine("actor {0}: block {1} at {2} gun {3:F0}", actor.actorCtrl.name, actor.blockIdx,
+                string role = actor == GunActorHero.Inst ? "Hero" : ((GunActorDogface)actor).isBoss ? "Boss" : "Guard";
+                text.WriteLine("actor {0}: block {1} at {2} gun {3:F0}", role, actor.blockIdx,
                     actor.actorCtrl.transform.localPosition, actor.actorCtrl.gunRender.transform.localEulerAngles.z);
             }
         }
