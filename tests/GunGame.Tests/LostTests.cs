@@ -79,7 +79,6 @@ public class LostTests : GameTest
     public void AWatchedVideoRevivesTheHeroAndAnUnwatchedOneDoesNot()
     {
         StartRound(onlyOneGuard: true);
-        GunActorDogface boss = GunActorHero.Inst.focusEmemy;
         MissUntilLost();
         GoogleADSMgr.Inst.rewardResult = 0;
         Click("Continue");
@@ -89,7 +88,7 @@ public class LostTests : GameTest
         QuitGame();
         GoogleADSMgr.Inst.rewardResult = 1;
         StartRound(onlyOneGuard: true);
-        boss = GunActorHero.Inst.focusEmemy;
+        GunActorDogface boss = GunActorHero.Inst.focusEmemy;
         MissUntilLost();
         UnityEngine.Vector3 diedAt = GunActorHero.Inst.deadLocalPos;
         Click("Continue");
