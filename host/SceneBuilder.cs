@@ -53,11 +53,6 @@ public static class SceneBuilder
         return level;
     }
 
-    static GunAcqureMoneyAdsUI AdsMoney(string name, Transform parent)
-    {
-        return Add<GunAcqureMoneyAdsUI>(name, parent);
-    }
-
     /// <summary>
     /// Builds the scene as Unity would load it. EngineLoop.FinishLoading then wakes it.
     /// </summary>
@@ -195,7 +190,7 @@ public static class SceneBuilder
         store.btnBack = Obj("GunStoreBack", t);
         store.btnClose2 = Obj("GunStoreClose", t);
         store.moneyUI = Money(t);
-        store.adsMoneyUI = AdsMoney("GunStoreAdsMoney", t);
+        store.adsMoneyUI = Add<GunAcqureMoneyAdsUI>("GunStoreAdsMoney", t);
 
         store.gunInfoUI = Add<GunInfoUI>("GunInfo", t, false);
         Transform info = store.gunInfoUI.transform;
@@ -268,7 +263,7 @@ public static class SceneBuilder
         store.btnBack = Obj("OutfitBack", t);
         store.btnClose2 = Obj("OutfitClose", t);
         store.btnUnlock = Obj("OutfitUnlock", t);
-        store.adsMoneyUI = AdsMoney("OutfitAdsMoney", t);
+        store.adsMoneyUI = Add<GunAcqureMoneyAdsUI>("OutfitAdsMoney", t);
         store.moneyUI = Money(t);
         store.zoneUI = Add<OutfitZoneUI>("OutfitZone", t);
         store.zoneUI.storeUI = store;
