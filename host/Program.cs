@@ -1,6 +1,7 @@
 // The start: does the host's part of what Unity would do. It builds the scene, finishes loading,
 // then runs frames and takes typed commands from standard input.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -117,7 +118,8 @@ public static class Program
     }
 
     /// <summary>
-    /// What is on screen: labels, sliders, toggles, what can be clicked, the music and the actors.
+    /// What is on screen: labels, sliders, toggles, the items of an open store and the days of an
+    /// open sign-in popup, what can be clicked, the music, the actors and the hero's sprites.
     /// </summary>
     public static string Show()
     {
@@ -133,6 +135,26 @@ public static class Program
         foreach (UIToggle toggle in UnityEngine.Object.FindObjectsOfType<UIToggle>())
         {
             text.WriteLine("toggle {0}: {1}", toggle.name, toggle.value ? "on" : "off");
+        }
+        GunItemUI[] guns = UnityEngine.Object.FindObjectsOfType<GunItemUI>();
+        if (guns.Length > 0)
+        {
+            text.WriteLine("guns selected: {0}; locked: {1}",
+                Names(guns.Where(g => g.selectSprite.gameObject.activeSelf)),
+                Names(guns.Where(g => g.maskSprite.gameObject.activeSelf)));
+        }
+        OutfitItemUI[] outfits = UnityEngine.Object.FindObjectsOfType<OutfitItemUI>();
+        if (outfits.Length > 0)
+        {
+            text.WriteLine("outfits selected: {0}; locked: {1}",
+                Names(outfits.Where(o => o.selectSprite.gameObject.activeSelf)),
+                Names(outfits.Where(o => o.maskSprite.gameObject.activeSelf)));
+        }
+        SignInDayItemUI[] days = UnityEngine.Object.FindObjectsOfType<SignInDayItemUI>();
+        if (days.Length > 0)
+        {
+            text.WriteLine("sign-in today: {0}; past: {1}",
+                Names(days.Where(d => !d.mask.activeSelf)), Names(days.Where(d => !d.collect.activeSelf)));
         }
         text.WriteLine("clickable: " + string.Join(", ", Clickables().Select(c => c.name)));
         AudioSource music = GameAudioMgr.Inst == null ? null : GameAudioMgr.Inst.audioUI.musicSource;
@@ -150,7 +172,18 @@ public static class Program
                 text.WriteLine("actor {0}: block {1} at {2} gun {3:F0}", role, actor.blockIdx,
                     actor.actorCtrl.transform.localPosition, actor.actorCtrl.gunRender.transform.localEulerAngles.z);
             }
+            GunActorCtrl hero = GunActorHero.Inst.actorCtrl;
+            if (hero.gameObject.activeInHierarchy)
+            {
+                text.WriteLine("hero sprites: gun {0}, body {1}, head {2}", hero.gunRender.sprite.name,
+                    hero.bodyRender.sprite.name, hero.headRender.sprite.name);
+            }
         }
         return text.ToString();
+    }
+
+    static string Names(IEnumerable<Component> items)
+    {
+        return items.Any() ? string.Join(", ", items.Select(i => i.name)) : "none";
     }
 }

@@ -56,9 +56,18 @@ public class UISprite : UIWidget
     }
 }
 
+/// <summary>
+/// Its value stays between 0 and 1, as NGUI's does.
+/// </summary>
 public class UISlider : MonoBehaviour
 {
-    public float value;
+    float current;
+
+    public float value
+    {
+        get { return current; }
+        set { current = System.Math.Clamp(value, 0f, 1f); }
+    }
 }
 
 public class EventDelegate

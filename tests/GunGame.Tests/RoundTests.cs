@@ -126,6 +126,7 @@ public class RoundTests : GameTest
         Assert.True(Shoot(checker, boss, 0.5f));
         Assert.Equal(1 - 3, GunGameInfo.Inst.bossRemainHP);
         Assert.True(boss.isDead);
+        Assert.Contains("slider BossHP: 0.00", Program.Show());
         Assert.True(game.envCtrl.doorLight.activeSelf);
     }
 }

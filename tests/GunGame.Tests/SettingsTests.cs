@@ -26,11 +26,7 @@ public class SettingsTests : GameTest
     {
         RestartSignedInOn(DateTime.Now.AddDays(-1), 2);
         Assert.True(SignInShows);
-        SignInDayItemUI[] days = game.gunGameUI.mainMenu.signInUI.dayItems;
-        Assert.False(days[2].mask.activeSelf);
-        Assert.True(days[1].mask.activeSelf);
-        Assert.False(days[1].collect.activeSelf);
-        Assert.True(days[3].collect.activeSelf);
+        Assert.Contains("sign-in today: SignInDay3; past: SignInDay1, SignInDay2", Program.Show());
 
         Click("SignInDay2");
         Assert.True(SignInShows);

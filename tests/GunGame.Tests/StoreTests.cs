@@ -26,6 +26,7 @@ public class StoreTests : GameTest
         Assert.True(game.gunGameUI.mainMenu.btnGunShopUI.tweenScale.enabled);
         Click("GunShop");
         Assert.False(game.gunGameUI.mainMenu.btnTapStart.activeInHierarchy);
+        Assert.Contains("guns selected: Gun1; locked: Gun2, Gun3, Gun4, Gun5, Gun6, Gun7, Gun8, Gun9", Program.Show());
         Click("GunStoreUnlock");
         Assert.Equal(2700u, Data.money);
         Program.Wait(5);
@@ -36,7 +37,10 @@ public class StoreTests : GameTest
         Assert.Equal(1, SavedByte(28 + gun));
         Assert.Equal(2700u, Saved(0));
         Assert.Equal(gun, GunActorHero.Inst.actorGunId);
-        Assert.Equal("gun_" + gun, GunActorHero.Inst.actorCtrl.gunRender.sprite.name);
+        string store = Program.Show();
+        Assert.Contains("hero sprites: gun gun_" + gun + ",", store);
+        Assert.Contains("guns selected: Gun" + gun + "; locked: "
+            + string.Join(", ", Enumerable.Range(2, 8).Where(id => id != gun).Select(id => "Gun" + id)), store);
         Assert.Equal(GunDataMgr.Inst.gunDamageMgr.GetGunBulletCount(gun), GunActorHero.Inst.gunBulletCount);
 
         Click("Gun1");
@@ -50,6 +54,8 @@ public class StoreTests : GameTest
         Click("GunInfoClose");
         Click("GunStoreBack");
         Assert.True(game.gunGameUI.mainMenu.btnTapStart.activeInHierarchy);
+        Click("TapStart");
+        Assert.Contains("hero sprites: gun gun_1,", Program.Show());
     }
 
     [Fact]
@@ -147,11 +153,15 @@ public class StoreTests : GameTest
         Assert.Equal((uint)skin, Data.currSkin);
         Assert.Equal((uint)skin, Saved(16));
         Assert.Equal(2800u, Saved(0));
-        Assert.Equal(GunDataMgr.Inst.outfitData.GetBody(skin), GunActorHero.Inst.actorCtrl.bodyRender.sprite.name);
+        string store = Program.Show();
+        Assert.Contains("outfits selected: Outfit" + skin + ";", store);
+        Assert.Contains("body " + GunDataMgr.Inst.outfitData.GetBody(skin) + ", head " + GunDataMgr.Inst.outfitData.GetHead(skin), store);
 
         Click("Outfit0");
         Assert.Equal(0u, Saved(16));
-        Assert.Equal("back", GunActorHero.Inst.actorCtrl.bodyRender.sprite.name);
+        Assert.Contains("outfits selected: Outfit0; locked: " + string.Join(", ", Enumerable.Range(1, 8)
+            .Where(id => id != skin).Select(id => "Outfit" + id)), Program.Show());
+        Assert.Contains("body back, head back", Program.Show());
         Click("OutfitBack");
         Assert.True(game.gunGameUI.mainMenu.btnTapStart.activeInHierarchy);
     }
