@@ -136,26 +136,12 @@ public static class Program
         {
             text.WriteLine("toggle {0}: {1}", toggle.name, toggle.value ? "on" : "off");
         }
-        GunItemUI[] guns = UnityEngine.Object.FindObjectsOfType<GunItemUI>();
-        if (guns.Length > 0)
-        {
-            text.WriteLine("guns selected: {0}; locked: {1}",
-                Names(guns.Where(g => g.selectSprite.gameObject.activeSelf)),
-                Names(guns.Where(g => g.maskSprite.gameObject.activeSelf)));
-        }
-        OutfitItemUI[] outfits = UnityEngine.Object.FindObjectsOfType<OutfitItemUI>();
-        if (outfits.Length > 0)
-        {
-            text.WriteLine("outfits selected: {0}; locked: {1}",
-                Names(outfits.Where(o => o.selectSprite.gameObject.activeSelf)),
-                Names(outfits.Where(o => o.maskSprite.gameObject.activeSelf)));
-        }
-        SignInDayItemUI[] days = UnityEngine.Object.FindObjectsOfType<SignInDayItemUI>();
-        if (days.Length > 0)
-        {
-            text.WriteLine("sign-in today: {0}; past: {1}",
-                Names(days.Where(d => !d.mask.activeSelf)), Names(days.Where(d => !d.collect.activeSelf)));
-        }
+        WriteItems<GunItemUI>(text, "guns selected: {0}; locked: {1}",
+            g => g.selectSprite.gameObject.activeSelf, g => g.maskSprite.gameObject.activeSelf);
+        WriteItems<OutfitItemUI>(text, "outfits selected: {0}; locked: {1}",
+            o => o.selectSprite.gameObject.activeSelf, o => o.maskSprite.gameObject.activeSelf);
+        WriteItems<SignInDayItemUI>(text, "sign-in today: {0}; past: {1}",
+            d => !d.mask.activeSelf, d => !d.collect.activeSelf);
         text.WriteLine("clickable: " + string.Join(", ", Clickables().Select(c => c.name)));
         AudioSource music = GameAudioMgr.Inst == null ? null : GameAudioMgr.Inst.audioUI.musicSource;
         text.WriteLine("music: " + (music != null && music.isPlaying ? music.clip.name : "off"));
@@ -180,6 +166,19 @@ public static class Program
             }
         }
         return text.ToString();
+    }
+
+    /// <summary>
+    /// One line for the active items of type T, if any: the names of those that meet each test.
+    /// </summary>
+    static void WriteItems<T>(TextWriter text, string format, Func<T, bool> first, Func<T, bool> second)
+        where T : Component
+    {
+        T[] items = UnityEngine.Object.FindObjectsOfType<T>();
+        if (items.Length > 0)
+        {
+            text.WriteLine(format, Names(items.Where(first)), Names(items.Where(second)));
+        }
     }
 
     static string Names(IEnumerable<Component> items)
