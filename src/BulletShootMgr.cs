@@ -131,6 +131,7 @@ public class BulletShootMgr
         bulletCtrl.SetBulletParam(shootPos, shootDir, GunActorHero.Inst.focusEmemy);
 
         time = 0;
+        shootIdx = 0;
         // The first bullet fires now and the rest follow from OnUpdate one per interval, so a
         // count of 3 fires at about 0, 0.1 and 0.2 s.
         remainBullet = GunActorHero.Inst.gunBulletCount - 1;

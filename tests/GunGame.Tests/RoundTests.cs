@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +46,44 @@ public class RoundTests : GameTest
         float side = StairCtrl.Inst.blocks[target.blockIdx].lrFlag == 0 ? -1 : 1;
         float edge = t.x + side * target.actorCtrl.bodyRender.size.x / 2;
         return checker.CheckHit(new Vector3(edge + side, t.y + dy), new Vector3(edge - side * pastEdge, t.y + dy));
+    }
+
+    [Fact]
+    public void EachBurstSpreadsItsFollowUpBulletsFromTheFirstOffset()
+    {
+        StartGame();
+        Data.AquireGun(3);
+        Data.SetCurrentGun(3);
+        Click("TapStart");
+
+        // The flight angle of each hero bullet, measured over its first frame.
+        var angles = new List<float>();
+        var starts = new Dictionary<GunBulletCtrl, Vector3>();
+        var active = new HashSet<GunBulletCtrl>();
+        Assert.True(Aim.PlayUntil(() =>
+        {
+            foreach (var b in starts)
+            {
+                Vector3 d = b.Key.transform.position - b.Value;
+                angles.Add((float)(System.Math.Atan2(d.y, d.x) * 180 / System.Math.PI));
+            }
+            starts.Clear();
+            foreach (GunBulletCtrl b in BulletMgr.Inst.activeBullets)
+            {
+                if (!active.Contains(b) && Vector3.Distance(b.transform.position, GunActorHero.Inst.actorCtrl.actorGunCtrl.shootPoint.transform.position) < 2.5f)
+                {
+                    starts[b] = b.transform.position;
+                }
+            }
+            active = new HashSet<GunBulletCtrl>(BulletMgr.Inst.activeBullets);
+            return angles.Count >= 6;
+        }, 20));
+
+        for (int burst = 0; burst < 6; burst += 3)
+        {
+            Assert.Equal(3, System.Math.Abs(angles[burst + 1] - angles[burst]), 1);
+            Assert.Equal(7, System.Math.Abs(angles[burst + 2] - angles[burst]), 1);
+        }
     }
 
     [Fact]
