@@ -33,9 +33,8 @@ public class GunActorHero : GunActorBase
         actionMgr.OnInit(this);
         attackMgr = new HeroAttackMgr();
         attackMgr.OnInit(this);
-        // Both handlers listen to the same event name, so a gun change also reapplies the skin.
         GunEventMgr.Inst.mEventOp.RegisterEventProcess("GameGun_Change", OnEventGunChange);
-        GunEventMgr.Inst.mEventOp.RegisterEventProcess("GameGun_Change", OnEventSkinChange);
+        GunEventMgr.Inst.mEventOp.RegisterEventProcess(GunEventMgr.msgGameSkinChange, OnEventSkinChange);
     }
 
     public override void OnRelease()
@@ -43,7 +42,7 @@ public class GunActorHero : GunActorBase
         if (GunEventMgr.Inst != null)
         {
             GunEventMgr.Inst.mEventOp.UnRegisterEventProcess("GameGun_Change", OnEventGunChange);
-            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess("GameGun_Change", OnEventSkinChange);
+            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess(GunEventMgr.msgGameSkinChange, OnEventSkinChange);
         }
         attackMgr.OnRelease();
         actionMgr.OnRelease();

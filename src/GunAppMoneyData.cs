@@ -183,7 +183,7 @@ public class GunAppMoneyData : AbstractData
         _currSkin = v;
         GunAppMoneyMgr.Inst.SetChanged();
 
-        GunEventMgr.Inst.mEventOp.TriggerEvent(GunEventMgr.msgGameGunChange, null);
+        GunEventMgr.Inst.mEventOp.TriggerEvent(GunEventMgr.msgGameSkinChange, null);
     }
 
     public void SetCurrentGun(uint v)

@@ -31,9 +31,5 @@ public class GunEventMgr
 
     public const string msgMusicChange = "Music_Change";
 
-    /// <summary>
-    /// This has the same value as msgGameGunChange, so skin and gun change listeners receive each
-    /// other's events.
-    /// </summary>
-    public const string msgGameSkinChange = "GameGun_Change";
+    public const string msgGameSkinChange = "GameSkin_Change";
 }
