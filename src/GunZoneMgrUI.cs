@@ -167,8 +167,9 @@ public class GunZoneMgrUI : MonoBehaviour {
 
     public bool CanUnLock()
     {
-        // Reads saved data for the current zone only, not the cached hasAllGun flag.
-        if (zones[currentIdx].HasAllGun())
+        // Reads saved data for the current zone only, not the cached hasAllGun flag. A running
+        // cycle refuses another unlock until it grants its gun.
+        if (zones[currentIdx].HasAllGun() || zones[currentIdx].isRocking)
         {
             return false;
         }

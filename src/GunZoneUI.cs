@@ -22,7 +22,7 @@ public class GunZoneUI : MonoBehaviour {
     int[] tmpArrays = new int[16];
 
     //---------------------------------------------------
-    bool  isRocking;
+    [HideInInspector] public bool isRocking;
     int   tmpCount;
     int   rockIndex;
     int targetRockIndex;
@@ -186,7 +186,11 @@ public class GunZoneUI : MonoBehaviour {
         }
 
         FlushAllItem();
-        isRocking = false;
+        // A cycle paid for before the zone was hidden grants its gun now.
+        if (isRocking)
+        {
+            RockingFinish();
+        }
     }
 
     void Awake()
@@ -304,7 +308,7 @@ public class GunZoneUI : MonoBehaviour {
         }
 
         BuildTmpArray();
-        int rd = Random.Range(0, tmpCount-1);
+        int rd = Random.Range(0, tmpCount);
 
         // After tmpCount + rd steps from index 0 the highlight wraps back to rd, the target. E.g.
         // 5 unowned and rd 2: 7 steps, 0→1→2→3→4→0→1→2.
@@ -314,6 +318,7 @@ public class GunZoneUI : MonoBehaviour {
         if (ZoneIndex==0 && remainRockCount==8)
         {
             targetRockIndex = 3;
+            remainRockCount = tmpCount + targetRockIndex;
         }
 
         StartRocking();

@@ -77,8 +77,8 @@ public class OutfitStoreUI : MonoBehaviour
 		uint	money;
 		money = GunAppMoneyData.Inst.money;
 		// An unlock costs 200 coins; the check comes before the subtraction so the unsigned
-		// balance cannot wrap below zero.
-		if(money < 200)
+		// balance cannot wrap below zero. A running cycle refuses another unlock.
+		if(money < 200 || zoneUI.isRocking)
 		{
 			GameAudioMgr.Inst.PlayError();
 			return;

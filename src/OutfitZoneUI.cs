@@ -11,7 +11,7 @@ public class OutfitZoneUI : MonoBehaviour {
     public OutfitItemUI[] outfitItems;
     [HideInInspector] public  int currentIndex;
 
-    bool isRocking;
+    [HideInInspector] public bool isRocking;
     int tmpCount;
     int rockIndex;
     int targetRockIndex;
@@ -179,7 +179,7 @@ public class OutfitZoneUI : MonoBehaviour {
         }
 
         BuildTmpArray();
-        int rd = Random.Range(0, tmpCount - 1);
+        int rd = Random.Range(0, tmpCount);
 
         // Same stepping as the guns: tmpCount + rd steps from index 0 end on index rd. E.g. 3
         // unowned and rd 1: 4 steps, 0→1→2→0→1.

@@ -13,6 +13,18 @@ public class StoreTests : GameTest
         return Enumerable.Range(0, SceneBuilder.cOutfitCount).Where(Data.HasSkinId).ToArray();
     }
 
+    /// <summary>
+    /// A seed whose first Random.Range(0, count) gives pick.
+    /// </summary>
+    static int SeedFor(int count, int pick)
+    {
+        return Enumerable.Range(0, 1000).First(s =>
+        {
+            UnityEngine.Random.InitState(s);
+            return UnityEngine.Random.Range(0, count) == pick;
+        });
+    }
+
     UnityEngine.AudioClip LastSound
     {
         get { return game.audioUI.effectSource.lastOneShot; }
@@ -73,24 +85,24 @@ public class StoreTests : GameTest
         Click("Gun2");
         Assert.Equal(1u, Data.currGun);
 
-        Data.SetMoney(300);
+        Data.SetMoney(600);
         Click("GunStoreUnlock");
         Click("Gun1");
         Assert.DoesNotContain("GunInfo1", Program.Show());
-        Program.Wait(5);
+        Click("GunStoreUnlock");
+        Assert.Same(game.audioUI.containerUI.error, LastSound);
+        Assert.Equal(300u, Data.money);
+        Program.Wait(6);
         Assert.Equal(2, OwnedGuns().Length);
         Assert.NotEqual(1u, Data.currGun);
+        Assert.Equal(300u, Saved(0));
     }
 
     [Fact]
     public void TheFirstZonesFirstUnlockWithNoExtraStepsGivesItsFifthGun()
     {
         StartGame();
-        int seed = Enumerable.Range(0, 1000).First(s =>
-        {
-            UnityEngine.Random.InitState(s);
-            return UnityEngine.Random.Range(0, 7) == 0;
-        });
+        int seed = SeedFor(8, 0);
         Data.SetMoney(300);
         Click("GunShop");
         UnityEngine.Random.InitState(seed);
@@ -115,6 +127,8 @@ public class StoreTests : GameTest
             Data.AquireGun(id);
         }
         Click("GunShop");
+        Data.SetMoney(300);
+        Click("GunStoreUnlock");
         screen = Program.Show();
         Assert.Contains("Gun11", screen);
         Assert.Contains("ZoneLeft", screen);
@@ -126,6 +140,9 @@ public class StoreTests : GameTest
         Assert.DoesNotContain("ZoneLeft", screen);
         Click("ZoneRight");
         Assert.DoesNotContain("Gun40", Program.Show());
+        // The cycle paid for before paging away grants its gun.
+        Assert.Single(OwnedGuns(), id => id > 10);
+        Assert.Equal(0u, Saved(0));
     }
 
     [Fact]
@@ -167,6 +184,23 @@ public class StoreTests : GameTest
     }
 
     [Fact]
+    public void OfTwoUnownedOutfitsTheLastCanBeWon()
+    {
+        StartGame();
+        for (int i = 0; i < SceneBuilder.cOutfitCount - 2; i++)
+        {
+            Data.AquireSkin(i);
+        }
+        int seed = SeedFor(2, 1);
+        Data.SetMoney(200);
+        Click("Outfits");
+        UnityEngine.Random.InitState(seed);
+        Click("OutfitUnlock");
+        Program.Wait(5);
+        Assert.Equal((uint)SceneBuilder.cOutfitCount - 1, Data.currSkin);
+    }
+
+    [Fact]
     public void OutfitStoreRefusesTooFewCoinsAndIgnoresClicksUntilItHidesUnlock()
     {
         StartGame();
@@ -178,11 +212,14 @@ public class StoreTests : GameTest
         Click("Outfit3");
         Assert.Equal(0u, Data.currSkin);
 
-        Data.SetMoney(200);
+        Data.SetMoney(400);
         Click("OutfitUnlock");
         Click("Outfit0");
-        Program.Wait(5);
+        Click("OutfitUnlock");
+        Assert.Same(game.audioUI.containerUI.error, LastSound);
+        Program.Wait(6);
         Assert.NotEqual(0u, Data.currSkin);
+        Assert.Equal(200u, Saved(0));
 
         for (int i = 0; i < SceneBuilder.cOutfitCount; i++)
         {
