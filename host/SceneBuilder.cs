@@ -99,7 +99,7 @@ public static class SceneBuilder
         {
             field.SetValue(clips, new AudioClip { name = field.Name });
         }
-        clips.voiceBossAppear = new[] { new AudioClip { name = "voiceBossAppear" } };
+        clips.voiceBossAppear = new[] { new AudioClip { name = "voiceBossAppear" }, new AudioClip { name = "voiceBossAppear2" } };
         game.audioUI.containerUI = clips;
 
         game.gunGameUI = BuildUI(root);

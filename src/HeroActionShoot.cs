@@ -48,7 +48,7 @@ public class HeroActionShoot : ActorActionBase
         else if (level < 100) this.aimRoundTime = 1.00f;
         else if (level < 150) this.aimRoundTime = 0.9f;
         else if (level < 200) this.aimRoundTime = 0.8f;
-        else if (level < 250) this.aimRoundTime = 0.85f;
+        else if (level < 250) this.aimRoundTime = 0.75f;
         else this.aimRoundTime = 0.7f;
         // 动画
         if(level < 10)

@@ -147,8 +147,8 @@ public class HeroAttackMgr
         GunEnemySpawn.Inst.SpwanBoss(GunActorHero.Inst.blockIdx+2);
 
         GunGameUI.Inst.gamingUI.OnBossAppear();
-        // The int overload of Random.Range excludes the upper bound, so this always yields 0.
-        int voice = Random.Range(0, 1);
+        // The int overload of Random.Range excludes the upper bound: one of the two voices.
+        int voice = Random.Range(0, 2);
         if (GunGameLevelMgr.Inst.currentLevel == 1)
         {
             voice = 0;

@@ -120,7 +120,7 @@ public class ShootRecoilAct
             return 1;
         }
         // 反向回位
-        float r = this.time / totalTime;
+        float r = this.curve.Evaluate(this.time / totalTime);
         Vector3 p = this.oriGunPos + this.gunMoveDir * (this.backDistance * r);
         this.actor.actorCtrl.gunRender.transform.localPosition = p;
         return 0;

@@ -100,7 +100,7 @@ public class SignInDayChecker
         }
         if (year1 > year2)
         {
-            if (month1 == 1 && month2==12)
+            if (year1 == year2 + 1 && month1 == 1 && month2==12)
             {
                 if(day1==1 && day2==31)
                 {
