@@ -33,7 +33,7 @@ public class GunActorHero : GunActorBase
         actionMgr.OnInit(this);
         attackMgr = new HeroAttackMgr();
         attackMgr.OnInit(this);
-        GunEventMgr.Inst.mEventOp.RegisterEventProcess("GameGun_Change", OnEventGunChange);
+        GunEventMgr.Inst.mEventOp.RegisterEventProcess(GunEventMgr.msgGameGunChange, OnEventGunChange);
         GunEventMgr.Inst.mEventOp.RegisterEventProcess(GunEventMgr.msgGameSkinChange, OnEventSkinChange);
     }
 
@@ -41,7 +41,7 @@ public class GunActorHero : GunActorBase
     {
         if (GunEventMgr.Inst != null)
         {
-            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess("GameGun_Change", OnEventGunChange);
+            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess(GunEventMgr.msgGameGunChange, OnEventGunChange);
             GunEventMgr.Inst.mEventOp.UnRegisterEventProcess(GunEventMgr.msgGameSkinChange, OnEventSkinChange);
         }
         attackMgr.OnRelease();

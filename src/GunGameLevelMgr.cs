@@ -40,7 +40,7 @@ public class GunGameLevelMgr
         GunAppMoneyMgr.Inst.DoSave();
 
         // The event is raised after the save, so listeners see progress that is already stored.
-        GunEventMgr.Inst.mEventOp.TriggerEvent("GameLevel_Change", null);
+        GunEventMgr.Inst.mEventOp.TriggerEvent(GunEventMgr.msgGameLevelChange, null);
     }
 
     public void OnInit()

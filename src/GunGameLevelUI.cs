@@ -19,7 +19,7 @@ public class GunGameLevelUI : MonoBehaviour
     {
         // Registered in Start and removed in OnDestroy, so the label follows level changes while
         // it is alive.
-        GunEventMgr.Inst.mEventOp.RegisterEventProcess("GameLevel_Change",
+        GunEventMgr.Inst.mEventOp.RegisterEventProcess(GunEventMgr.msgGameLevelChange,
                                                         OnEventLevelChange);
     }
 
@@ -28,7 +28,7 @@ public class GunGameLevelUI : MonoBehaviour
         // The event manager may be destroyed first at shutdown.
         if (GunEventMgr.Inst != null)
         {
-            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess("GameLevel_Change",
+            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess(GunEventMgr.msgGameLevelChange,
                                                             OnEventLevelChange);
         }
     }

@@ -18,7 +18,7 @@ public class GunGameMoneyUI : MonoBehaviour
     void Start()
     {
         // Keeps the coin label in step with money change events while this object lives.
-        GunEventMgr.Inst.mEventOp.RegisterEventProcess("GameMoney_Change",
+        GunEventMgr.Inst.mEventOp.RegisterEventProcess(GunEventMgr.msgGameMoneyChange,
                                                         OnEventMoneyChange);
     }
 
@@ -27,7 +27,7 @@ public class GunGameMoneyUI : MonoBehaviour
         // The event manager may be destroyed first at shutdown.
         if (GunEventMgr.Inst != null)
         {
-            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess("GameMoney_Change",
+            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess(GunEventMgr.msgGameMoneyChange,
                                                             OnEventMoneyChange);
         }
     }

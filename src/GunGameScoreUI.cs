@@ -18,7 +18,7 @@ public class GunGameScoreUI : MonoBehaviour
     void Start()
     {
         // Keeps the score label in step with score change events while this object lives.
-        GunEventMgr.Inst.mEventOp.RegisterEventProcess("GameScore_Change",
+        GunEventMgr.Inst.mEventOp.RegisterEventProcess(GunEventMgr.msgGameScoreChange,
                                                         OnEventScoreChange);
     }
 
@@ -27,7 +27,7 @@ public class GunGameScoreUI : MonoBehaviour
         // The event manager may be destroyed first at shutdown.
         if (GunEventMgr.Inst != null)
         {
-            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess("GameScore_Change",
+            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess(GunEventMgr.msgGameScoreChange,
                                                             OnEventScoreChange);
         }
     }

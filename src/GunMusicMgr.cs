@@ -20,7 +20,7 @@ public class GunMusicMgr {
     /// </summary>
     public void OnInit()
     {
-        GunEventMgr.Inst.mEventOp.RegisterEventProcess("Music_Change",
+        GunEventMgr.Inst.mEventOp.RegisterEventProcess(GunEventMgr.msgMusicChange,
                                                         OnEventMusicChange);
 
         OnMusicPorcess();
@@ -31,7 +31,7 @@ public class GunMusicMgr {
         // The event manager may already be gone at shutdown, so unregister only while it exists.
         if (GunEventMgr.Inst != null)
         {
-            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess("Music_Change",
+            GunEventMgr.Inst.mEventOp.UnRegisterEventProcess(GunEventMgr.msgMusicChange,
                                                             OnEventMusicChange);
         }
     }
