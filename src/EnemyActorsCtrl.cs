@@ -11,14 +11,13 @@ public class EnemyActorsCtrl : MonoBehaviour
 
     void Awake()
     {
-        // One boss and two grunt controllers are built from the same prefab; the count of two must
-        // match GunEnemySpawn.cMaxDogface.
+        // One boss and cMaxDogface grunt controllers are built from the same prefab.
         GameObject go = GameObject.Instantiate(actorsCtrl.actorPrefab);
         go.transform.SetParent(this.gameObject.transform);
         enemyBoss = go.GetComponent<GunActorCtrl>();
 
-        enemyDogfaces = new GunActorCtrl[2];
-        for (int i = 0; i < 2; i++)
+        enemyDogfaces = new GunActorCtrl[GunEnemySpawn.cMaxDogface];
+        for (int i = 0; i < GunEnemySpawn.cMaxDogface; i++)
         {
             go = GameObject.Instantiate(actorsCtrl.actorPrefab);
             go.transform.SetParent(this.gameObject.transform);
