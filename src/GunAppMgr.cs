@@ -3,10 +3,6 @@ using UnityEngine;
 public class GunAppMgr
 {
     GunAppMoneyMgr moneyMgr;
-    /// <summary>
-    /// The money manager is created first so its singleton exists before anything that saves data
-    /// runs.
-    /// </summary>
     AppSignInMgr singinMgr;
 
     public GunAppMgr()
@@ -14,6 +10,10 @@ public class GunAppMgr
 
     }
 
+    /// <summary>
+    /// The money manager is created first so its singleton exists before anything that saves data
+    /// runs.
+    /// </summary>
     public void  OnInit()
     {
         moneyMgr = new GunAppMoneyMgr();
