@@ -31,11 +31,11 @@ public class ActorGunCtrl : MonoBehaviour
         float gunAimLength = GunDataMgr.Inst.gunAnchorMgr.GetGunAimLength(gunId);
         this.shootPoint.transform.localPosition = gunShootPos;
         this.aimLineRender.size = new Vector2(gunAimLength, 0.08f);
-        Vector3 zero = Vector3.zero;
+        Vector3 aimLinePos = Vector3.zero;
         // Centering at half the length (e.g. x = 2 for length 4) makes a center-pivoted line run
         // from the gun origin outward.
-        zero.x = gunAimLength / 2f;
-        this.aimLineRender.transform.localPosition = zero;
+        aimLinePos.x = gunAimLength / 2f;
+        this.aimLineRender.transform.localPosition = aimLinePos;
         // The aim line starts hidden after each gun change.
         this.aimLineRender.gameObject.SetActive(false);
         this.GunBulletInit(gunId);

@@ -24,9 +24,7 @@ public class AppSignInData
 	/// </summary>
 	static public int	GetBinSize()
 	{
-		int	sz;
-		sz = 4 * (4 + cReserveCount);
-		return sz;
+		return 4 * (4 + cReserveCount);
 	}
 
 	public void	OnInit()

@@ -155,8 +155,7 @@ public class GunAppMoneyData : AbstractData
     /// </summary>
     public static  int GetBinSize()
     {
-        int a = 7*4 + cMaxGunCount + cMaxSkinCount;
-        return a;
+        return 7*4 + cMaxGunCount + cMaxSkinCount;
     }
 
 

@@ -11,8 +11,7 @@ public class GunAppMoneySaver : AbstractSaver
 
     public static int GetBinSize()
     {
-        int c= GunAppMoneyData.GetBinSize();
-        return c;
+        return GunAppMoneyData.GetBinSize();
     }
 
     /// <summary>

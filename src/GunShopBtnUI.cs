@@ -34,7 +34,6 @@ public class GunShopBtnUI : MonoBehaviour {
     }
 	// Update is called once per frame
 	void Update () {
-        uint curMoney = GunAppMoneyData.Inst.money;
         bool needEnable = CheckEnableFx();
         // Acting only when the wanted state differs keeps a running pulse from being restarted
         // every frame.

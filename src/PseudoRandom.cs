@@ -41,8 +41,7 @@ public class PseudoRandom
    {
         // Linear congruential step with int overflow wrapping; bits 16 to 30 give a value in
         // 0..32767.
-        int val = (int)((randVar = randVar * 214013 + 2531011) >> 16 & 0x7FFF);
-       return val;
+        return (randVar = randVar * 214013 + 2531011) >> 16 & 0x7FFF;
    }
 
     /// <summary>

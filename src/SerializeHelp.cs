@@ -69,7 +69,7 @@ public class SerializeHelp
     /// </summary>
     public static int ReadBool(byte[] bin, int offset, out bool value)
     {
-        byte v = (byte)bin[offset];
+        byte v = bin[offset];
         if(v==0)
         {
             value = false;
