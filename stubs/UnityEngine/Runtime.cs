@@ -219,7 +219,3 @@ namespace UnityEngine.U2D
         }
     }
 }
-
-namespace UnityEngine.SocialPlatforms
-{
-}
